@@ -129,18 +129,15 @@ namespace Welririx.BRABERO
 			// new software change notes
 			this.SaveStateValue(m_PAGE_NEW,true);
 
-			// The component is reused when one is already present, so restarting keeps the same
-			// object and does not add a duplicate under the same ID.
-			if (this.CompList.GetByID(m_SOFTCHG) == null)
+			// A new component replaces any one already present under the same ID, so restarting
+			// gives a blank change with a fresh initiation time.
+			ISoftwareChange mySC = ServerApplication.NewComponent("Welririx.BRABERO.SoftwareChange", null, this.CurrentUser) as ISoftwareChange;
+			if (mySC != null)
 			{
-				ISoftwareChange mySC = ServerApplication.NewComponent("Welririx.BRABERO.SoftwareChange", null, this.CurrentUser) as ISoftwareChange;
-				if (mySC != null)
-				{
-					this.CompList.Add(mySC, m_SOFTCHG);
-					// set initial state values
-					mySC.InitiatedBy = this.CurrentUser.Employee;
-					mySC.InitiatedDateTime = System.DateTime.Now;
-				}
+				this.CompList.Add(mySC, m_SOFTCHG);
+				// set initial state values
+				mySC.InitiatedBy = this.CurrentUser.Employee;
+				mySC.InitiatedDateTime = System.DateTime.Now;
 			}
 			return myResult;
 		}
@@ -204,9 +201,8 @@ namespace Welririx.BRABERO
 					}
 					else
 					{
-						// If the localized lookup fails or returns empty, no error Result is
-						// added, and the failure is reported only through whatever Create
-						// returned.
+						// The CreateFailed text is added to the failure that Create returned,
+						// unless the localized lookup returns it empty.
 						string strMessageStr = m_MSG_CREATEFAILEDID;
 						SoftwareChangeApplet myApplet = new SoftwareChangeApplet();
 				
@@ -214,7 +210,7 @@ namespace Welririx.BRABERO
 						{
 							myResult += ServerApplication.Strings.LoadLocalString(ref strMessageStr, myApplet, m_MSG_CREATEFAILEDID);
 						}
-						if(myResult.IsSuccess && strMessageStr != null && strMessageStr.Length>0)
+						if(strMessageStr != null && strMessageStr.Length>0)
 						{
 							myResult += new Result(m_CODE, ResultSeverity.Error, strMessageStr);
 						}
