@@ -155,13 +155,8 @@ namespace Welririx.UI.Web
 
 	public class InfoViewerApplet : ChildVisualApplet
 	{
-		/// <summary>Keeps the key and the component id of the record that this viewer shows.</summary>
-		protected Result InitInfoViewer(object key, string componentId)
-		{
-			SaveStateValue("InfoViewerKey", key);
-			SaveStateValue("InfoViewerComponent", componentId);
-			return Result.Success;
-		}
+		/// <summary>Windows open in place, so a viewer needs nothing prepared: it loads its own component.</summary>
+		protected Result InitInfoViewer(object key, string componentId) { return Result.Success; }
 	}
 
 	public class BusObjPageCollection : ArrayList

@@ -15,8 +15,9 @@ namespace Welririx.UI.Web.Controls
 {
 	/// <summary>
 	/// Finds the applet by the "inst" query value. Before the code-behind's Page_Load: a first load fills
-	/// the bound controls from the components and runs InitialLoad; a postback reads the controls into
-	/// VContext.ControlValues and the bound properties, then runs the clicked control's Command.
+	/// the bound controls from the components, the others from the values kept, and runs InitialLoad;
+	/// a postback reads the controls into VContext.ControlValues and the bound properties, then runs the
+	/// clicked control's Command.
 	/// </summary>
 	public class Page : System.Web.UI.Page
 	{
@@ -79,6 +80,8 @@ namespace Welririx.UI.Web.Controls
 				string key = Key(control);
 				if (control is EditBox)
 					ReadEditBox((EditBox) control, key);
+				else if (control is CheckBox && !IsPostBack && context.ControlValues[key] is bool)
+					((CheckBox) control).Checked = (bool) context.ControlValues[key];
 				else if (control is CheckBox)
 					context.ControlValues[key] = ((CheckBox) control).Checked;
 				else if (control is Grid)
@@ -122,6 +125,8 @@ namespace Welririx.UI.Web.Controls
 			{
 				if (property != null)
 					box.Text = ValueText.Format(property.GetValue(component));
+				else if (context.ControlValues[key] is string)
+					box.Text = (string) context.ControlValues[key];
 			}
 			else if (!box.ReadOnly)
 			{

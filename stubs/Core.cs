@@ -13,7 +13,7 @@ using Welririx.Core.Business;
 
 namespace Welririx.Core
 {
-	public enum ResultSeverity { Information, Warning, Error }
+	public enum ResultSeverity { Warning, Error }
 
 	/// <summary>Outcome of an operation; adding two results keeps every text and fails if either failed.</summary>
 	public class Result

@@ -77,7 +77,7 @@ namespace Welririx.Search
 		protected override void OnInit(EventArgs e)
 		{
 			Controls.Add(new LiteralControl("<!DOCTYPE html>\n<html>"));
-			Controls.Add(new HtmlHead { Title = "Find software changes" });
+			Controls.Add(new HtmlHead { Title = "Search" });
 			Controls.Add(new LiteralControl("<body>"));
 			HtmlForm form = new HtmlForm { ID = "SearchForm" };
 			Controls.Add(form);
