@@ -68,21 +68,27 @@ namespace Welririx.Core.Data
 			command.Parameters.Add(new SqliteParameter(name, value));
 		}
 
+		private static readonly object m_CreateLock = new object();
+
+		/// <summary>One request at a time, so that only the first runs the schema script on a new file.</summary>
 		private static IDbConnection Open()
 		{
-			string path = ServerApplication.MapSetting("DatabaseFile");
-			bool create = !File.Exists(path);
-			var connection = new SqliteConnection("Data Source=" + path);
-			connection.Open();
-			if (create)
+			lock (m_CreateLock)
 			{
-				using (IDbCommand command = connection.CreateCommand())
+				string path = ServerApplication.MapSetting("DatabaseFile");
+				bool create = !File.Exists(path);
+				var connection = new SqliteConnection("Data Source=" + path);
+				connection.Open();
+				if (create)
 				{
-					command.CommandText = File.ReadAllText(ServerApplication.MapSetting("SchemaFile"));
-					command.ExecuteNonQuery();
+					using (IDbCommand command = connection.CreateCommand())
+					{
+						command.CommandText = File.ReadAllText(ServerApplication.MapSetting("SchemaFile"));
+						command.ExecuteNonQuery();
+					}
 				}
+				return connection;
 			}
-			return connection;
 		}
 	}
 }
