@@ -59,10 +59,8 @@ namespace BRABERO.Tests
 		[Fact]
 		public void AssignGivesEachSelectedChangeTheQAPerson()
 		{
-			string first = m_Browser.Create("PF", m_Release + ".1");
-			string second = m_Browser.Create("PF", m_Release + ".2");
-			m_Browser.Search(m_Release);
-			m_Browser.Select("mnuAssign", first, second);
+			string[] keys = CreateTwoAndAssign();
+			string first = keys[0], second = keys[1];
 			Assert.Contains("SoftwareChangeAssignTo.aspx", m_Browser.Url.AbsolutePath);
 
 			m_Browser.Post("ebAssignTo", "quinn", "button1", "Save");
@@ -89,10 +87,9 @@ namespace BRABERO.Tests
 		[Fact]
 		public void CompleteSetsTheQADateOfEachSelectedChange()
 		{
-			string first = m_Browser.Create("PF", m_Release + ".1");
-			string second = m_Browser.Create("PF", m_Release + ".2");
-			m_Browser.Search(m_Release);
-			m_Browser.Select("mnuAssign", first, second).Post("ebAssignTo", "quinn", "button1", "Save");
+			string[] keys = CreateTwoAndAssign();
+			string first = keys[0], second = keys[1];
+			m_Browser.Post("ebAssignTo", "quinn", "button1", "Save");
 			m_Browser.Search(m_Release);
 			m_Browser.Select("mnuComplete", first, second);
 			Assert.Contains("SoftwareChangeCompletedOn.aspx", m_Browser.Url.AbsolutePath);
@@ -113,6 +110,15 @@ namespace BRABERO.Tests
 
 			Assert.EndsWith("Search.axd", m_Browser.Url.AbsolutePath);
 			Assert.Contains("Select one or more assigned software changes", m_Browser.Text);
+		}
+
+		/// <summary>Creates two open changes, searches them and clicks Assign To on both; returns their keys.</summary>
+		private string[] CreateTwoAndAssign()
+		{
+			string[] keys = { m_Browser.Create("PF", m_Release + ".1"), m_Browser.Create("PF", m_Release + ".2") };
+			m_Browser.Search(m_Release);
+			m_Browser.Select("mnuAssign", keys);
+			return keys;
 		}
 	}
 }
