@@ -164,7 +164,7 @@ namespace Welririx.BRABERO
 		public override Welririx.Core.Result GetMainBusObjPageCollection(out Welririx.UI.Web.BusObjPageCollection BusObjColl)
 		{
 			BusObjColl = new Welririx.UI.Web.BusObjPageCollection();
-			BusObjColl.Add(new Welririx.UI.Web.BusObjPageItem("CreateSoftwareChange.aspx", "Welririx.BRABERO.Software", m_SOFTCHG));
+			BusObjColl.Add(new Welririx.UI.Web.BusObjPageItem("CreateSoftwareChange.aspx", "Welririx.BRABERO.SoftwareChange", m_SOFTCHG));
 			return Welririx.Core.Result.Success;
 		}
 		#endregion

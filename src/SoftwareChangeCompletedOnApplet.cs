@@ -100,9 +100,7 @@ namespace Welririx.BRABERO
 		/// <param name="BusObjColl">Collection of business objects and screens, if any, used in this process</param>
 		public override Welririx.Core.Result GetMainBusObjPageCollection(out Welririx.UI.Web.BusObjPageCollection BusObjColl){
 			BusObjColl = new Welririx.UI.Web.BusObjPageCollection();
-			// This page name differs from PageUrl, so the page-level security entry is keyed to
-			// another page name.
-			BusObjColl.Add(new Welririx.UI.Web.BusObjPageItem("ReleaseNoteCompletedOn.aspx",
+			BusObjColl.Add(new Welririx.UI.Web.BusObjPageItem("SoftwareChangeCompletedOn.aspx",
 				"Welririx.BRABERO.SoftwareChange",
 				"SoftwareChange"));
 			return Welririx.Core.Result.Success;

@@ -159,7 +159,7 @@ namespace Welririx.BRABERO
 				}
 			}
 
-			return Result.Success;
+			return rslt;
 		}
 
 		/// <summary>
@@ -195,7 +195,7 @@ namespace Welririx.BRABERO
 				}
 			}
 
-			return Result.Success;
+			return rslt;
 		}
 
 		/// <summary>
@@ -344,10 +344,9 @@ namespace Welririx.BRABERO
 						// but the Completed field is not populated)
 						else if (operation == "Complete")
 						{
-							// A cell holding an unset DateTime renders as "1/1/0001 12:00:00 AM",
-							// which is DateTime.MinValue in en-US formatting. Under another
-							// culture format this string will not match, and no row qualifies.
-							if( gr.Cells[column-1].Value.ToString() != "" && gr.Cells[column].Value.ToString() == "1/1/0001 12:00:00 AM")
+							// A cell holding an unset DateTime holds DateTime.MinValue, compared in the
+							// current culture's format.
+							if( gr.Cells[column-1].Value.ToString() != "" && gr.Cells[column].Value.ToString() == DateTime.MinValue.ToString())
 							{
 								foreach(GridState.GridCell gc in gr.Cells)
 								{
