@@ -43,7 +43,7 @@ namespace Welririx.BRABERO
 	  
     
 		/// <summary>
-		/// PageUR property is the path for the window being opened
+		/// PageUrl property is the path for the window being opened
 		/// </summary>
 		protected override string PageUrl
 		{
@@ -83,7 +83,7 @@ namespace Welririx.BRABERO
 		}
 
 		/// <summary>
-		///  Reimplements InitialLoad method, preserving how this applet overrides this virtual method.
+		/// Runs the base InitialLoad.
 		/// </summary>
 		/// <returns></returns>
 		protected override Result InitialLoad()
@@ -111,10 +111,10 @@ namespace Welririx.BRABERO
             {
 
                 // Add to the component collection
-                CompList.Add((IComponent)_SoftwareChange, m_SOFTCHG);
-                ((ISoftwareChangeBase)_SoftwareChange).SoftwareChangeKey = softwareChangeKey;
+                CompList.Add(_SoftwareChange, m_SOFTCHG);
+                _SoftwareChange.SoftwareChangeKey = softwareChangeKey;
 
-                rslt += ((IComponent)_SoftwareChange).LoadByKey();
+                rslt += _SoftwareChange.LoadByKey();
             }
 
             // The window opens only when initialization and loading both succeed.
