@@ -120,10 +120,10 @@ namespace Welririx.BRABERO
 				this.SaveStateValue(m_PAGE_LIST, null);
 			}
 
-			Stack m_PageList = new Stack();
-			if (m_PageList != null)
+			Stack pageList = new Stack();
+			if (pageList != null)
 			{
-				this.SaveStateValue(m_PAGE_LIST, m_PageList);
+				this.SaveStateValue(m_PAGE_LIST, pageList);
 			}
 
 			// new software change notes
@@ -188,8 +188,7 @@ namespace Welririx.BRABERO
 					myResult += mySC.Create();
 					if(myResult.IsSuccess)
 					{
-						string strMessage = "";
-						strMessage = "was successfully created.";
+						string strMessage = "was successfully created.";
 
 						// set next destination ...
 
@@ -238,18 +237,17 @@ namespace Welririx.BRABERO
 
 		private Welririx.Core.Result GetSummaryString(ISoftwareChange oSoftwareChange, out string sTemp)
 		{
-			Welririx.Core.Result myResult = Welririx.Core.Result.Success;;
+			Welririx.Core.Result myResult = Welririx.Core.Result.Success;
 			sTemp ="";
 
 			// {0} is the product family and {1} is the initiator. Both are HTML-encoded because
 			// the result goes into SubProcessBox.Inner as markup.
-			string sTempInitiatedByAssignedTo="<B>ProductFamily:  </B> {0}<BR>" +
+			string sSummaryFormat="<B>ProductFamily:  </B> {0}<BR>" +
 											"<B>SoftwareChangeBy:  </B> {1}<BR>";
 
 			if (oSoftwareChange != null) 
 			{
-				sTemp = string.Concat(
-					string.Format(sTempInitiatedByAssignedTo, HttpUtility.HtmlEncode(oSoftwareChange.ProductFamily.ToString()),HttpUtility.HtmlEncode(oSoftwareChange.InitiatedBy.ToString())));
+				sTemp = string.Format(sSummaryFormat, HttpUtility.HtmlEncode(oSoftwareChange.ProductFamily.ToString()),HttpUtility.HtmlEncode(oSoftwareChange.InitiatedBy.ToString()));
 			}
 
 			return myResult;
@@ -276,8 +274,7 @@ namespace Welririx.BRABERO
 		/// </summary>
 		protected void AddCurrentPage(string strPageUrl)
 		{
-			Stack PageList;
-			PageList = (Stack) this.GetStateValue(m_PAGE_LIST);
+			Stack PageList = (Stack) this.GetStateValue(m_PAGE_LIST);
 			if(PageList != null)
 			{
 				PageList.Push(strPageUrl);
@@ -290,9 +287,7 @@ namespace Welririx.BRABERO
 		protected string RetrieveCurrentPage()
 		{
 			string strCurrPage="";
-			Stack PageList;
-
-			PageList = (Stack) this.GetStateValue(m_PAGE_LIST);
+			Stack PageList = (Stack) this.GetStateValue(m_PAGE_LIST);
 			if(PageList != null && PageList.Count > 0 && PageList.Peek() != null)
 			{
 				strCurrPage = (string)PageList.Peek();
