@@ -15,7 +15,7 @@ namespace Welririx.BRABERO
 	using Welririx.Worklist;
 	using Welririx.Relationship;
 	using Welririx.Server;
-    using Search;
+	using Welririx.Search;
 
 	/// <summary>
 	/// This user control is the search list. mnuAssign and mnuComplete start the assign and

@@ -28,11 +28,12 @@ namespace Welririx.BRABERO
 		private const string m_MSG_NOTEASSIGNEDID = "NoteAssigned";
 
 		/// <summary>
-		/// Grid cell indexes. Each must match the column order of the lookup grid. The Complete
-		/// check also reads the cell just before reviewedDateColumn (index 9).
+		/// Grid cell indexes of the QA By and QA Date columns. Each must match the column order of
+		/// the lookup grid. The Complete check also reads the cell just before qaDateColumn, which
+		/// is qaByColumn.
 		/// </summary>
-		private int reviewedByColumn = 9;
-		private int reviewedDateColumn = 10;
+		private int qaByColumn = 9;
+		private int qaDateColumn = 10;
 
 		/// <summary>
 		/// Constructor sets the view.
@@ -209,10 +210,8 @@ namespace Welririx.BRABERO
 		{
 
 			Result rslt = Result.Success;
-			System.Collections.ArrayList assignedNotes = null;
-
-			// An empty Reviewed By cell marks a note as open, so only open notes are collected.
-			assignedNotes = GetSelectedNotes("Assign", reviewedByColumn);
+			// An empty QA By cell marks a note as open, so only open notes are collected.
+			System.Collections.ArrayList assignedNotes = GetSelectedNotes("Assign", qaByColumn);
 
 			if (assignedNotes != null && assignedNotes.Count > 0)
 			{
@@ -257,11 +256,9 @@ namespace Welririx.BRABERO
 		public Result OnComplete()
 		{
 			Result rslt = Result.Success;
-			System.Collections.ArrayList reviewedNotes = null;
-
-			// Passing reviewedDateColumn also makes GetSelectedNotes test the cell before it
-			// (index 9) for an assignee.
-			reviewedNotes = GetSelectedNotes("Complete", reviewedDateColumn);
+			// Passing qaDateColumn also makes GetSelectedNotes test the cell before it
+			// (qaByColumn) for an assignee.
+			System.Collections.ArrayList reviewedNotes = GetSelectedNotes("Complete", qaDateColumn);
 
 			if (reviewedNotes != null && reviewedNotes.Count > 0)
 			{
@@ -320,7 +317,7 @@ namespace Welririx.BRABERO
 
 					foreach(GridState.GridRow gr in theGridState.SelectedRows)
 					{
-						// for 'Assigned' check for 'Open' State (i.e. the "Reviewed By Field" is not populated)
+						// for 'Assigned' check for 'Open' State (i.e. the "QA By" field is not populated)
 						if(operation == "Assign")
 						{
 							// Selected rows that are not open are skipped without any message. If
