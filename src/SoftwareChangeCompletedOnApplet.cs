@@ -30,8 +30,7 @@ namespace Welririx.BRABERO
 	{
 		private const string	m_SoftwareChange = "SoftwareChange";
 		/// <summary>
-		/// The state key is spelled differently from the assign applet's key, so the two applets'
-		/// selections never share a slot.
+		/// State key of the selected change keys.
 		/// </summary>
 		private const string	m_SelectedSoftwareChanges = "SelectedSoftewareChanges";
 		private const string m_MSG_COMPLETEDSUCCESSID				= "CompletedSuccess";
