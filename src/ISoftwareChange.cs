@@ -6,18 +6,11 @@ using Welririx.Core.Business;
 namespace Welririx.BRABERO
 {
 	/// <summary>
-	/// Key of a software change.
-	/// </summary>
-	public interface ISoftwareChangeBase
-	{
-		int SoftwareChangeKey { get; set; }
-	}
-
-	/// <summary>
 	/// The software change business component that the applets create, load and save.
 	/// </summary>
-	public interface ISoftwareChange : IComponent, ISoftwareChangeBase
+	public interface ISoftwareChange : IComponent
 	{
+		int SoftwareChangeKey { get; set; }
 		Employee InitiatedBy { get; set; }
 		DateTime InitiatedDateTime { get; set; }
 		string ProductFamily { get; set; }
